@@ -133,5 +133,6 @@ public class CameraFollow : MonoBehaviour
 
     void Zoom(float z)
     {
+        Zoom(z > 0f);
     }
 }
