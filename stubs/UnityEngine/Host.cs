@@ -11,7 +11,7 @@ namespace UnityEngine {
 	public static class Host {
 		public static readonly List<GameObject> scene = new List<GameObject>();
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static float time;
+		static float time;
 		// One frame's input, cleared after the frame.
 		public static readonly HashSet<string> keys = new HashSet<string>();
 		public static bool click;

@@ -17,11 +17,7 @@ namespace UnityEngine {
 			return copie;
 		}
 		public static void Destroy(Object obj){
-			if(obj is GameObject go){
-				go.Detruire();
-			}else if(obj is Component c){
-				c.gameObject.components.Remove(c);
-			}
+			(obj as GameObject)?.Detruire();
 		}
 	}
 
