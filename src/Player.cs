@@ -136,7 +136,7 @@ public class Player : MonoBehaviour {
 	public void ForceStop(){
 		if(anim.GetInteger("state")!=0 && anim.GetInteger("state")!=3){
 			anim.SetInteger("state",default_state);		
-			sonMarche=null;
+			sonPerso.Stop();
 		}
 	}
 	void FlipMouse(float cursX){

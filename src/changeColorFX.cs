@@ -28,7 +28,7 @@ public class changeColorFX : MonoBehaviour {
 			pasG=Mathf.Lerp(g,targetC.g,speed);
 			pasB=Mathf.Lerp(b,targetC.b,speed);
 			
-			GetComponent<SpriteRenderer>().color = new Color(pasR,pasG,pasB);
+			GetComponent<SpriteRenderer>().color = new Color(pasR,pasG,pasB,GetComponent<SpriteRenderer>().color.a);
 		}
 	}
 }

@@ -98,6 +98,9 @@ public class JobsTests {
 		Assert.Equal(1, EtatAnime("Player"));
 		Run("hit Player Wall");
 		Assert.Equal(0, EtatAnime("Player"));
+		Assert.False(Composant<AudioSource>("Player").isPlaying);
+		Run("frames 1");
+		Assert.True(Composant<AudioSource>("Player").isPlaying);
 	}
 
 	[Fact]

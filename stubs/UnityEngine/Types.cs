@@ -154,6 +154,9 @@ namespace UnityEngine {
 			oneShot = clip;
 			isPlaying = true;
 		}
+		public void Stop(){
+			isPlaying = false;
+		}
 	}
 
 	public class Sprite : Object {
