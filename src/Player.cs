@@ -58,7 +58,7 @@ public class Player : MonoBehaviour {
 		
 	}
 	void FixedUpdate(){
-		Vector2 pos = (Vector2) curseur.transform.position;
+		Vector2 pos = curseur.transform.position;
 		Vector2 tempPos=new Vector2(pos.x,transform.position.y);
 		if(godMode){
 			tempPos=new Vector2(pos.x,pos.y);
@@ -129,7 +129,7 @@ public class Player : MonoBehaviour {
 		coll=null;
 	}
 	void MoveMouse(Vector2 dir){
-		transform.position = (Vector3)Vector2.MoveTowards(transform.position, dir, speed);
+		transform.position = Vector2.MoveTowards(transform.position, dir, speed);
 		FlipMouse(dir.x);
 	}
 	
@@ -155,8 +155,8 @@ public class Player : MonoBehaviour {
 		toggleGod(true);
 		print(this.GetComponent<Rigidbody2D>().gravityScale);
 		collider.enabled=false;
-		curseur.transform.position=(Vector2)posEchelle[1];
-		MoveMouse((Vector2)curseur.transform.position);
+		curseur.transform.position=posEchelle[1];
+		MoveMouse(curseur.transform.position);
 		if(transform.position.y==curseur.transform.position.y){
 			print("Fin echelle");
 			collider.enabled=true;
