@@ -51,7 +51,7 @@ public class SoundManager : MonoBehaviour {
 		foreach (GameObject m in deleteList){
 				// Adding the component is enough, because SoundFadeOutFX fades the track and
 				// destroys it on its own.
-				SoundFadeOutFX fadeout= m.AddComponent<SoundFadeOutFX>(); 
+				m.AddComponent<SoundFadeOutFX>();
 		}
 
 	}

@@ -71,7 +71,7 @@ public class SunState : MonoBehaviour {
 	/// unchanged.
 	/// </summary>
 	public float[][] getRGB(){
-		return new float[][]{new float[]{r,g,b}, new float[]{r2,g2,b2}, new float[]{r3,g3,b3}};;
+		return new float[][]{new float[]{r,g,b}, new float[]{r2,g2,b2}, new float[]{r3,g3,b3}};
 	}
 	public float getPosY(){
 		return posY;
