@@ -1,6 +1,6 @@
 // The Main scene, as the engine would load it from the scene file: the objects the scripts find
 // by name, with the components and the inspector values they read, and one object for each
-// trigger and effect (see ../shared/JOBS.md). Scene data only; the scripts do the rest.
+// trigger and effect. Scene data only; the scripts do the rest.
 using DigitalRuby.SimpleLUT;
 using UnityEngine;
 

@@ -8,7 +8,7 @@ using Xunit;
 // The engine's state is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, through the example's Main scene and commands.
+// One test a job of the game, through the example's Main scene and commands.
 public class JobsTests {
 	public JobsTests(){
 		SceneMain.Charger();
